@@ -1,0 +1,7 @@
+namespace Velrato.Diagnostics.Interfaces
+{
+    public interface ILoggerService
+    {
+        void WriteLogEntry(int priority, string message);
+    }
+}
