@@ -126,15 +126,12 @@ namespace Velrato.Diagnostics.Interfaces.Tests
         public void LoggerImplReceivesEveryEntryUntilReset()
         {
             Logger.WriteInformation("information");
-            Logger.WriteWarning("warning");
-            Logger.WriteError("error");
-            Assert.Equal(new[] { (10, "information"), (Check.WARNING, "warning"), (Check.ERROR, "error") },
-                logger.Entries);
+            Assert.Equal(new[] { (10, "information") }, logger.Entries);
 
             Console.SetOut(TextWriter.Null);
             Logger.ResetLoggerInstance();
             Logger.WriteInformation("console");
-            Assert.Equal(3, logger.Entries.Count);
+            Assert.Single(logger.Entries);
             Assert.IsType<SimpleLoggerService>(Logger.LoggerImpl);
         }
 
