@@ -5,9 +5,9 @@ namespace Velrato.Diagnostics.Interfaces
         /// <summary>
         /// Checks whether an argument is null.
         /// </summary>
-        /// <param name="name">Object to check.</param>
+        /// <param name="arg">Object to check.</param>
         /// <param name="argsName">Name of the method parameter to check.</param>
-        void ArgumentNotNull(object name, string argsName);
+        void ArgumentNotNull(object arg, string argsName);
 
         void Assert(int priority, bool condition, string message);
     }

@@ -14,18 +14,18 @@ namespace Velrato.Diagnostics.Interfaces
 
         #endregion Constants
 
-        public void ArgumentNotNull(object name, string argsName)
+        public void ArgumentNotNull(object arg, string argsName)
         {
-            if (name is string)
+            if (arg is string)
             {
-                if (string.IsNullOrEmpty(name as string))
+                if (string.IsNullOrEmpty(arg as string))
                 {
                     Logger.WriteError("ArgumentNotNull: " + argsName);
                     throw new ArgumentNullException(argsName);
                 }
             }
 
-            if (name == null)
+            if (arg == null)
             {
                 Logger.WriteDebug(string.Concat(new StackTrace().GetFrames().Select(f => f + "\n")));
                 Logger.WriteError("ArgumentNotNull: " + argsName);

@@ -146,7 +146,7 @@ namespace Velrato.Diagnostics.Interfaces.Tests
         {
             public List<string> Calls { get; } = new List<string>();
 
-            public void ArgumentNotNull(object name, string argsName) => Calls.Add("ArgumentNotNull " + argsName);
+            public void ArgumentNotNull(object arg, string argsName) => Calls.Add("ArgumentNotNull " + argsName);
 
             public void Assert(int priority, bool condition, string message) =>
                 Calls.Add(priority + " " + condition + " " + message);
