@@ -11,7 +11,7 @@ namespace Velrato.Diagnostics.Interfaces
         {
             if (priority > 50)
             {
-                Logger.WriteDebug(string.Concat(new StackTrace().GetFrames().Select(f => f + "\n").ToArray()));
+                Logger.WriteDebug(string.Concat(new StackTrace().GetFrames().Select(f => f + "\n")));
             }
 
             var logMessage = string.Format("{0}\t{2}, {1}", DateTime.Now.ToString(CultureInfo.CurrentCulture), priority,
